@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class DuplicateClick : MonoBehaviour {
+
+	public DuplicateItem duplicateItemScript;
+
+	public void Click()
+	{
+		duplicateItemScript.OnClick();
+	}
+}

@@ -1,0 +1,15 @@
+using System;
+using UnityEngine;
+
+public class WoodleSrangeTrigger:MonoBehaviour
+{
+
+    void OnTriggerEnter(Collider other) {
+        if (other.CompareTag("Player"))
+        {
+            // Runs on every Player entry; WoodleStrange must be on the direct parent.
+            transform.parent.GetComponent<WoodleStrange>().Action();
+        }
+    }
+
+}
