@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public abstract class PropsBase : ItemBase {
+	public override void Init ()
+	{
+		Reset ();
+		PlayItemAnimation ();
+	}
+
+	public override void Reset ()
+	{
+		gameObject.SetActive (true);
+	}
+}
