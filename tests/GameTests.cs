@@ -189,7 +189,7 @@ public class GameTests
 	public void MustKillSmashesOnlyItemsWhileOn()
 	{
 		Load();
-		Do("hit MustKillCheck Coin", "mustkill on", "hit MustKillCheck Player");
+		Do("hit Coin CrossStone", "hit MustKillCheck Coin", "mustkill on", "hit MustKillCheck Player");
 		Assert.True(Active("Coin") && Active("Player"));
 		Do("hit MustKillCheck BridgeObstacle");
 		Assert.False(Active("BridgeObstacle"));
