@@ -41,7 +41,7 @@ public static class Scene
 		Make("Part", Find("CommonObstacle"));
 		Make("CabinetTrigger", Find("Cabinet")).AddComponent<CabinetTrigger>();
 		Make("DingBanTrigger", Find("DingBan")).AddComponent<DingBanTrigger>();
-		Make("WoodleSrangeTrigger", Find("WoodleStrange")).AddComponent<WoodleSrangeTrigger>();
+		Make("WoodleStrangeTrigger", Find("WoodleStrange")).AddComponent<WoodleStrangeTrigger>();
 		Make("TollStationTrigger", Make("Gate", Find("TollStation")).transform).AddComponent<TollStationTrigger>();
 
 		Make("LoadingPage").AddComponent<LoadingPage>();

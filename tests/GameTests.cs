@@ -173,7 +173,7 @@ public class GameTests
 	[Theory]
 	[InlineData("CabinetTrigger", "Cabinet")]
 	[InlineData("DingBanTrigger", "DingBan")]
-	[InlineData("WoodleSrangeTrigger", "WoodleStrange")]
+	[InlineData("WoodleStrangeTrigger", "WoodleStrange")]
 	[InlineData("TollStationTrigger", "TollStation")]
 	public void OnlyThePlayerEnteringATriggerSetsOffItsObstacle(string trigger, string obstacle)
 	{

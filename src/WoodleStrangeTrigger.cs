@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-public class WoodleSrangeTrigger:MonoBehaviour
+public class WoodleStrangeTrigger:MonoBehaviour
 {
 
     void OnTriggerEnter(Collider other) {
