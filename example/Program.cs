@@ -40,7 +40,7 @@ public static class Host
 				for (float t = 0; t < float.Parse(arg); t += Scene.FrameTime) GameObject.Frame(Scene.FrameTime);
 				break;
 			case "roll": GameData.Instance.CurPlayerState = PlayerState.Roll; break;
-			case "mustkill": PlayerController.Instance.IsMustKillong = arg == "on"; break;
+			case "mustkill": PlayerController.Instance.IsMustKilling = arg == "on"; break;
 			case "quality": QualitySetting.IsHighQuality = arg == "high"; break;
 			case "look": Look(); break;
 			default: Console.WriteLine("unknown command: " + words[0]); break;

@@ -8,7 +8,7 @@ public class MustKillCheck:MonoBehaviour
     /// Only colliders tagged Item get the effect, and only while must-kill mode is active.
     /// </summary>
     void OnTriggerEnter(Collider col) {
-        if (!PlayerController.Instance.IsMustKillong) {
+        if (!PlayerController.Instance.IsMustKilling) {
             return;
         }
         if (col.CompareTag ("Item")) {

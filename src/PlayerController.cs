@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class PlayerController : MonoBehaviour {
 	public static PlayerController Instance;
-	public bool IsMustKillong;
+	public bool IsMustKilling;
 	public string curMustkill;
 	public ParticleSystem getCoinParticle;
 
