@@ -9,7 +9,7 @@ public class DuplicateBoxManage : UIBoxBase
 	private List<GameObject> duplicateItem = new List<GameObject>();
 	private int[] levelStarState;
 	private Object duplicateItemPrefab;
-	private int currenChallengeLevel;
+	private int currentChallengeLevel;
 	private int itemCount = 6;
 	public Transform itemParent;
 	//-----------------------------
@@ -22,7 +22,7 @@ public class DuplicateBoxManage : UIBoxBase
 	public int curStrength;
 	private int addStrength = 1;
 	//-----------------------------
-	private int recoveInterval = 300;	//5 * 60
+	private int recoverInterval = 300;	//5 * 60
 	private int intRecoverCountDown;
 	public GameObject AddBtnObj;
 	public Transform finger;
@@ -41,7 +41,7 @@ public class DuplicateBoxManage : UIBoxBase
 
 		levelStarState = SingletonBase<PlayerData>.Instance.GetLevelStarState();
 
-		currenChallengeLevel = SingletonBase<PlayerData>.Instance.GetCurrentChallengeLevel();
+		currentChallengeLevel = SingletonBase<PlayerData>.Instance.GetCurrentChallengeLevel();
 		itemCount = LevelData.Instance.GetDataRow();
 
 		duplicateItemPrefab = Resources.Load("UIScene/DuplicateItem");
@@ -62,9 +62,9 @@ public class DuplicateBoxManage : UIBoxBase
 				duplicateItem[i - 1].GetComponent<DuplicateItem>().Init(i,0);
 			}
 
-			if(i == currenChallengeLevel)
+			if(i == currentChallengeLevel)
 			{
-				duplicateItem[i - 1].GetComponent<DuplicateItem>().SetCurrentChange();
+				duplicateItem[i - 1].GetComponent<DuplicateItem>().SetCurrentChallenge();
 				finger.position = new Vector3(finger.position.x,duplicateItem[i - 1].transform.position.y - 41,0.3f);
 				finger.gameObject.SetActive(true);
 				HOTween.To(finger.GetChild(0),0.5f,new TweenParms().Prop("localPosition",new Vector3(20f,-30f,0)).Loops(int.MaxValue,LoopType.Yoyo));
@@ -109,15 +109,15 @@ public class DuplicateBoxManage : UIBoxBase
 		}
 		curStrength = SingletonBase<PlayerData>.Instance.GetStrength();
 		curStrngthText.text = "X " + curStrength.ToString();
-		SingletonBase<PlayerData>.Instance.StrengthChangeEvent += ChangStrengthValu;
+		SingletonBase<PlayerData>.Instance.StrengthChangeEvent += ChangeStrengthValue;
 	}
 
 	private void OnDisable()
 	{
-		SingletonBase<PlayerData>.Instance.StrengthChangeEvent -= ChangStrengthValu;
+		SingletonBase<PlayerData>.Instance.StrengthChangeEvent -= ChangeStrengthValue;
 	}
 
-	private void ChangStrengthValu(int num)
+	private void ChangeStrengthValue(int num)
 	{
 		if(curStrngthText.text.Substring(0,1) == "X")
 		{
@@ -134,11 +134,11 @@ public class DuplicateBoxManage : UIBoxBase
 		}
 
 
-		HOTween.To(this,1f,new TweenParms().Prop("curStrength", num).OnUpdate(ChangAnim));
+		HOTween.To(this,1f,new TweenParms().Prop("curStrength", num).OnUpdate(ChangeAnim));
 
 	}
 
-	void ChangAnim()
+	void ChangeAnim()
 	{
 		curStrngthText.text = "X " + curStrength.ToString();
 	}
@@ -181,15 +181,15 @@ public class DuplicateBoxManage : UIBoxBase
 			HOTween.To(transform,playTime,new TweenParms().Prop("localPosition",Vector3.zero).OnComplete(ShowRelativeBox));
 		}
 
-		int wscroll = SingletonBase<PlayerData>.Instance.GetCurrentChallengeLevel();
+		int curLevel = SingletonBase<PlayerData>.Instance.GetCurrentChallengeLevel();
 		
-		scrollArea.Value = (wscroll - 2) / (1.0f * (itemCount - 4));
+		scrollArea.Value = (curLevel - 2) / (1.0f * (itemCount - 4));
 
 		long secondOff = SystemTicksToSecond(System.DateTime.Now.Ticks - SingletonBase<PlayerData>.Instance.GetStrengthRecoverLT());
-		if(secondOff > recoveInterval)
+		if(secondOff > recoverInterval)
 		{
-			long addNum = secondOff / recoveInterval;
-			int laveSecond =(int)(secondOff % recoveInterval);
+			long addNum = secondOff / recoverInterval;
+			int leftSecond =(int)(secondOff % recoverInterval);
 
 			if(SingletonBase<PlayerData>.Instance.GetStrength() < maxStrength)
 			{
@@ -206,11 +206,11 @@ public class DuplicateBoxManage : UIBoxBase
 
 
 			SingletonBase<PlayerData>.Instance.SetStrengthRecoverLT(System.DateTime.Now.Ticks);
-			intRecoverCountDown = recoveInterval - laveSecond;
+			intRecoverCountDown = recoverInterval - leftSecond;
 		}
 		else
 		{
-			intRecoverCountDown = recoveInterval - (int)secondOff;
+			intRecoverCountDown = recoverInterval - (int)secondOff;
 		}
 
 		if(SingletonBase<PlayerData>.Instance.GetNewPlayerGiftState())
@@ -254,7 +254,7 @@ public class DuplicateBoxManage : UIBoxBase
 					}
 				}
 
-				intRecoverCountDown = recoveInterval;
+				intRecoverCountDown = recoverInterval;
 				SingletonBase<PlayerData>.Instance.SetStrengthRecoverLT(System.DateTime.Now.Ticks);
 			}
 
@@ -265,7 +265,7 @@ public class DuplicateBoxManage : UIBoxBase
 	string GetFormatRecoverCountDownTime()
 	{
 		string second;
-		string miniute;
+		string minute;
 
 		int intSecond = intRecoverCountDown % 60;
 		if(intSecond < 10)
@@ -277,17 +277,17 @@ public class DuplicateBoxManage : UIBoxBase
 			second = "" + intSecond;
 		}
 
-		int intMiniute = intRecoverCountDown / 60;
-		if(intMiniute < 10)
+		int intMinute = intRecoverCountDown / 60;
+		if(intMinute < 10)
 		{
-			miniute = "0" + intMiniute;
+			minute = "0" + intMinute;
 		}
 		else
 		{
-			miniute = "" + intMiniute;
+			minute = "" + intMinute;
 		}
 
-		return miniute + ":" + second;
+		return minute + ":" + second;
 	}
 	
 

@@ -63,7 +63,7 @@ public class DuplicateItem : MonoBehaviour {
 		}
 	}
 
-	public void SetCurrentChange()
+	public void SetCurrentChallenge()
 	{
 		ChangeChallenge(1);
 		iconBG.SetSprite("level_icon_bg");
