@@ -13,7 +13,7 @@ public class Coin : PropsBase {
 	{
 		PlayerController.Instance.PlayGetCoinParticle ();
 		// Each coin adds the current multiplier, so a multiplier of 3 adds 3 coins.
-		GameData.Instance.CollectCoin += GameData.Instance.CoinMultiple * 1;
+		GameData.Instance.CollectCoin += GameData.Instance.CoinMultiple;
 		AudioManger.Instance.PlaySound (AudioManger.SoundName.Get);
 		HideObj ();
 		if (QualitySetting.IsHighQuality) {

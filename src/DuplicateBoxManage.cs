@@ -227,7 +227,7 @@ public class DuplicateBoxManage : UIBoxBase
 	
 	long SystemTicksToSecond(long tick)
 	{
-		return tick/10000000;
+		return tick/System.TimeSpan.TicksPerSecond;
 	}
 
 	IEnumerator StrengthRecoverCountDown()

@@ -17,7 +17,7 @@ public class GameTests
 	}
 
 	static void Do(params string[] commands) => Array.ForEach(commands, Host.Do);
-	static string SecondsAgo(int seconds) => (DateTime.Now.Ticks - seconds * 10000000L).ToString();
+	static string SecondsAgo(int seconds) => (DateTime.Now.Ticks - seconds * TimeSpan.TicksPerSecond).ToString();
 	static bool Active(string name) => Scene.Find(name).gameObject.activeSelf;
 
 	[Fact]
